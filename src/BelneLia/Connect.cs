@@ -15,8 +15,11 @@ public partial class Connect : IDTExtensibility2
         this.hostApp = application;
         this.addInInstance = addInInst;
 
-        // Startup work runs right away on connection instead of waiting for the host to call it.
-        this.OnStartupComplete(ref custom);
+        // A host that loads the add-in at its own startup calls OnStartupComplete itself once that
+        // startup is complete. Any later load runs the startup work right away.
+        if ((connectMode != ext_ConnectMode.ext_cm_Startup)) {
+            this.OnStartupComplete(ref custom);
+        }
     }
 
     public void OnDisconnection(ext_DisconnectMode RemoveMode, ref Array custom) {
@@ -31,10 +34,39 @@ public partial class Connect : IDTExtensibility2
 
     public void OnAddInsUpdate(ref Array custom) {
     }
+
+    /// <summary>
+    /// Puts a temporary "Insert TorveTix Model" button on the host's Standard command bar.
+    /// </summary>
+    public void OnStartupComplete(ref Array custom) {
+        object controls = Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(this.hostApp, null, "CommandBars", new object[] { }, null, null, null), null, "Item", new object[] { "Standard" }, null, null, null), null, "Controls", new object[] { }, null, null, null);
+        Microsoft.Office.Core.CommandBarButton button = (Microsoft.Office.Core.CommandBarButton)Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(controls, null, "Add", new object[] { Microsoft.Office.Core.MsoControlType.msoControlButton, true }, new string[] { "Type", "Temporary" }, null, null);
+        button.Caption = "Insert TorveTix Model";
+        button.Style = Microsoft.Office.Core.MsoButtonStyle.msoButtonCaption;
+        this.InsertCAXButton = button;
+    }
+
+    /// <summary>
+    /// Takes the button off the command bar and lets go of its Click handler.
+    /// </summary>
+    public void OnBeginShutdown(ref Array custom) {
+        this.InsertCAXButton.Delete();
+        this.InsertCAXButton = null;
+    }
+
     private Microsoft.Office.Core.CommandBarButton _InsertCAXButton;
 
     private Microsoft.Office.Core.CommandBarButton InsertCAXButton {
         get { return _InsertCAXButton; }
+        set {
+            if (_InsertCAXButton != null) {
+                _InsertCAXButton.Click -= InsertCAXButton_Click;
+            }
+            _InsertCAXButton = value;
+            if (_InsertCAXButton != null) {
+                _InsertCAXButton.Click += InsertCAXButton_Click;
+            }
+        }
     }
 
     /// <summary>

@@ -143,4 +143,65 @@ namespace Microsoft.Office.Core
 
     [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core._CommandBarButtonEvents_ClickEventHandler")]
     public delegate void _CommandBarButtonEvents_ClickEventHandler([In, MarshalAs(UnmanagedType.Interface)] CommandBarButton Ctrl, [In, Out] ref bool CancelDefault);
+
+    [ComImport(), Guid("000C0300-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    public interface _IMsoDispObj
+    {
+    }
+
+    [ComImport(), Guid("000C0364-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    public interface FileDialogFilter : _IMsoDispObj
+    {
+    }
+
+    [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoControlType")]
+    public enum MsoControlType
+    {
+        msoControlButton = 1,
+    }
+
+    [TypeIdentifier("2df8d04c-5bfa-101b-bde5-00aa0044de52", "Microsoft.Office.Core.MsoButtonStyle")]
+    public enum MsoButtonStyle
+    {
+        msoButtonCaption = 2,
+    }
+
+    /// <summary>
+    /// The command bar button with the members the add-in calls and its Click event.
+    /// </summary>
+    [ComImport(), Guid("000C030E-0000-0000-C000-000000000046")]
+    [TypeIdentifier()]
+    public interface CommandBarButton
+    {
+
+        [DispId(1610874884)]
+        string Caption
+        {
+            [DispId(1610874884)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+
+            [DispId(1610874884)]
+            [param: In, MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(1610874888)]
+        void Delete([In, Optional, MarshalAs(UnmanagedType.Struct)] object Temporary);
+
+        [DispId(1610940431)]
+        MsoButtonStyle Style
+        {
+            [DispId(1610940431)]
+            get;
+
+            [DispId(1610940431)]
+            [param: In]
+            set;
+        }
+
+        event _CommandBarButtonEvents_ClickEventHandler Click;
+    }
 }
