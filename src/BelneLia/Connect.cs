@@ -17,7 +17,7 @@ public partial class Connect : IDTExtensibility2
 
         // A host that loads the add-in at its own startup calls OnStartupComplete itself once that
         // startup is complete. Any later load runs the startup work right away.
-        if ((connectMode != ext_ConnectMode.ext_cm_Startup)) {
+        if (connectMode != ext_ConnectMode.ext_cm_Startup) {
             this.OnStartupComplete(ref custom);
         }
     }
@@ -25,7 +25,7 @@ public partial class Connect : IDTExtensibility2
     public void OnDisconnection(ext_DisconnectMode RemoveMode, ref Array custom) {
         // On host shutdown the host calls OnBeginShutdown itself. Calling it here only for other
         // removals keeps it from running twice.
-        if ((RemoveMode != ext_DisconnectMode.ext_dm_HostShutdown)) {
+        if (RemoveMode != ext_DisconnectMode.ext_dm_HostShutdown) {
             this.OnBeginShutdown(ref custom);
         }
         // Clears the host reference so the host can be freed after the add-in disconnects.
@@ -75,27 +75,23 @@ public partial class Connect : IDTExtensibility2
     /// </summary>
     private void InsertCAXButton_Click(Microsoft.Office.Core.CommandBarButton Ctrl, ref bool CancelDefault) {
 
-        Microsoft.Office.Core.FileDialog fd;
-        fd = (Microsoft.Office.Core.FileDialog)Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(this.hostApp, null, "FileDialog", new object[] { Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen }, null, null, null);
-
-        var dialog = fd;
+        Microsoft.Office.Core.FileDialog dialog;
+        dialog = (Microsoft.Office.Core.FileDialog)Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(this.hostApp, null, "FileDialog", new object[] { Microsoft.Office.Core.MsoFileDialogType.msoFileDialogOpen }, null, null, null);
 
         dialog.Filters.Add("TorveTix Files(.cax)", "*.cax", 1);
         dialog.AllowMultiSelect = false;
         dialog.Title = "Insert TorveTix Model";
         dialog.ButtonName = "Open";
 
-        object fileChoice;
         int nRetVal;
         string FilePath = null; //full file path with name
 
         nRetVal = dialog.Show();
         // Show returns -1 when the user presses the action button and 0 on cancel, so nothing is
         // inserted after a cancel.
-        if ((nRetVal == (-1))) {
+        if (nRetVal == -1) {
             // if files were selected, then
-            foreach (var selectedItem in fd.SelectedItems) {
-                fileChoice = selectedItem;
+            foreach (var fileChoice in dialog.SelectedItems) {
                 FilePath = Microsoft.VisualBasic.CompilerServices.Conversions.ToString(fileChoice);
             }
 
@@ -130,7 +126,7 @@ public partial class Connect : IDTExtensibility2
         }
 
         // Drops the dialog reference once the insert is done.
-        fd = null;
+        dialog = null;
     }
 }
 }
